@@ -8,7 +8,7 @@ using UnityEngine.UI;
 // The start: loads the Menu scene, then runs the typed commands, one a line, until the input ends.
 public static class Program {
 	static Dictionary<string, Action> scenes = new Dictionary<string, Action> {
-		["Menu"] = Scenes.Menu, ["Main"] = Scenes.Main, ["Invoke"] = Scenes.Invoke
+		["Menu"] = Scenes.Menu, ["Main"] = Scenes.Main, ["Ball"] = Scenes.Ball, ["Invoke"] = Scenes.Invoke
 	};
 
 	public static void Main() {

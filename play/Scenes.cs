@@ -84,6 +84,30 @@ public static class Scenes {
 		death.UI = clock.gameObject;
 	}
 
+	// Twelve pickups in a line along +x, so that holding Horizontal takes the ball through them all.
+	public static void Ball() {
+		Canvas canvas = Add<Canvas>("Canvas");
+		PlayerController player = Add<PlayerController>("Player");
+		player.speed = 10;
+		player.countText = Add<Text>("countText", canvas);
+		player.winText = Add<Text>("winText", canvas);
+		player.gameObject.AddComponent<Rigidbody>();
+		player.gameObject.AddComponent<Collider>();
+		player.transform.position = new Vector3(0, 0.5f, 0);
+
+		CameraController camera = Add<CameraController>("Main Camera");
+		camera.gameObject.tag = "MainCamera";
+		camera.gameObject.AddComponent<Camera>();
+		camera.player = player.gameObject;
+		camera.transform.position = new Vector3(0, 10, -10);
+
+		for (int i = 1; i <= 12; i++) {
+			GameObject pickup = Trigger("PickUp " + i, new Vector3(2 * i, 0.5f, 0), 0.5f).gameObject;
+			pickup.tag = "PickUp";
+			pickup.AddComponent<Rotator>();
+		}
+	}
+
 	public static void Invoke() {
 		Add<AprendendoInvoke>("AprendendoInvoke").alvo = Prefab("alvo");
 	}

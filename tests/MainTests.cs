@@ -11,6 +11,7 @@ public class MainTests {
 	GameObject knight;
 
 	public MainTests() {
+		Program.Command("mouse 0 0");
 		Program.Load("Main");
 		knight = GameObject.Find("knight");
 	}
