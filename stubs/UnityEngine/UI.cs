@@ -15,7 +15,7 @@ namespace UnityEngine.UI {
 
 		// Reaches the handler only while the Button and its Canvas are enabled, as in Unity.
 		public void Click() {
-			if (enabled && gameObject.activeInHierarchy && GetComponentInParent<Canvas>().enabled) {
+			if (enabled && GetComponentInParent<Canvas>().enabled) {
 				onClick();
 			}
 		}
