@@ -61,12 +61,12 @@ public static class Program {
 
 	// Drops the running scene, builds the named one and runs its first frame.
 	public static void Load(string scene) {
-		if (!scenes.ContainsKey(scene)) {
+		if (!scenes.TryGetValue(scene, out Action build)) {
 			Console.WriteLine("unknown scene: " + scene);
 			return;
 		}
 		Engine.Clear();
-		scenes[scene]();
+		build();
 		Frame();
 	}
 
