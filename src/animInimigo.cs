@@ -53,10 +53,10 @@ public class animInimigo : MonoBehaviour {
     void VoltarAndar()
     {
         change = true;
-        // Each assignment replaces the previous one, so only FreezePositionY remains in effect.
+        // Rotation stays frozen and the height is frozen as well.
         GetComponentInParent<Rigidbody>().constraints = RigidbodyConstraints.None;
         GetComponentInParent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
-        GetComponentInParent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
+        GetComponentInParent<Rigidbody>().constraints |= RigidbodyConstraints.FreezePositionY;
         reiniciarAnim();
     }
 

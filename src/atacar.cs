@@ -40,7 +40,7 @@ public class atacar : MonoBehaviour {
 						// Force is opposite and 80 times the enemy's current velocity, knocking it
 						// back along its path.
 						nm = temp.GetComponent<Rigidbody> ().velocity;
-						temp.GetComponent<Rigidbody> ().AddForceAtPosition (-(nm * 80), nm);
+						temp.GetComponent<Rigidbody> ().AddForce (-(nm * 80));
 
 						AudioSource audio = GetComponent<AudioSource> (); //adiciona o componete audio soucer na variavel audio
 						audio.clip = blockClip; //coloca o audio dentro do audio soucer
@@ -53,7 +53,7 @@ public class atacar : MonoBehaviour {
 					
 						// Freezes the enemy after a third of the Block clip, once the knockback
 						// has had time to act.
-						StartCoroutine (blockInimigo (GetComponent<Animation> () ["Block"].length / 3));
+						StartCoroutine (blockInimigo (GetComponent<Animation> () ["Block"].length / 3, temp));
 						
 					}
 				}
@@ -82,7 +82,7 @@ public class atacar : MonoBehaviour {
 						// clip.
 						temp.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 					
-						StartCoroutine (destruirInimigo (GetComponent<Animation> () ["Attack"].length / 4)); //coroutine para destruir o inimigo depois da animacao
+						StartCoroutine (destruirInimigo (GetComponent<Animation> () ["Attack"].length / 4, temp)); //coroutine para destruir o inimigo depois da animacao
 
 
 					}
@@ -92,25 +92,25 @@ public class atacar : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// temp is shared, so a later click before the wait ends retargets this coroutine.
+	/// Each coroutine keeps the enemy it was started for, as a later click changes temp.
 	/// </summary>
-	IEnumerator blockInimigo(float waitTime){
+	IEnumerator blockInimigo(float waitTime, GameObject inimigo){
 		yield return new WaitForSeconds (waitTime);
-		if (temp.CompareTag ("inimigos") && playerMorreu == false) {
-			temp.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
-			animInimigo AnimInimigo = temp.GetComponentInChildren<animInimigo> ();
+		if (inimigo.CompareTag ("inimigos") && playerMorreu == false) {
+			inimigo.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
+			animInimigo AnimInimigo = inimigo.GetComponentInChildren<animInimigo> ();
 			AnimInimigo.change = false;
 		}
 	}
 
-	IEnumerator destruirInimigo(float waitTime){
+	IEnumerator destruirInimigo(float waitTime, GameObject inimigo){
 		yield return new WaitForSeconds (waitTime);
 		// Skipped once the player has died, so the killer stays in the scene.
-		if( temp.CompareTag("inimigos") && playerMorreu == false){
+		if( inimigo.CompareTag("inimigos") && playerMorreu == false){
 			explosao.GetComponent<ParticleSystem> ().Play ();
 			// The effect is moved and played on one reused object, 0.4 units above the enemy.
-			explosao.GetComponent<Transform>().position = temp.GetComponent<Transform>().position + new Vector3(0,0.4f,0);
-			Destroy (temp);
+			explosao.GetComponent<Transform>().position = inimigo.GetComponent<Transform>().position + new Vector3(0,0.4f,0);
+			Destroy (inimigo);
 			CollFalsa ();
 			AudioSource audio = explosao.GetComponent<AudioSource> ();
 			audio.clip = poofClip;

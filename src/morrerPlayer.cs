@@ -13,8 +13,7 @@ public class morrerPlayer : MonoBehaviour {
 		inimigoAtaque.GetComponent<movimentarInimigo> ().playerMorreu = true;
 		inimigoAtaque.GetComponentInParent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 		inimigoAtaque.GetComponentInParent<Rigidbody> ().useGravity = false;
-		// Replaces the FreezeAll set above, so only rotation ends up frozen.
-		inimigoAtaque.GetComponentInParent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
+		inimigoAtaque.GetComponentInParent<Rigidbody> ().constraints |= RigidbodyConstraints.FreezeRotation;
 		playerDie.GetComponent<atacar> ().playerMorreu = true;
 		playerDie.GetComponent<animacoes> ().playerMorreu = true;
 		playerDie.GetComponent<seguirMouse> ().playerMorreu = true;

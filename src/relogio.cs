@@ -17,12 +17,12 @@ public class relogio : MonoBehaviour {
 	
 	void Update () {
 		if (playerMorreu == false) {
-			// Hundredths of a second; rolls over at 99, so a "second" is about 0.99 s.
+			// Hundredths of a second; each full hundred is a second, and the rest is kept.
 			centesimos += Time.deltaTime * 100;
-			if (centesimos >= 99) {
+			if (centesimos >= 100) {
 
 				segundos = segundos + 1;
-				centesimos = 0;
+				centesimos -= 100;
 			}
 			if (segundos >= 60) {
 				minutos = minutos + 1;
@@ -30,9 +30,9 @@ public class relogio : MonoBehaviour {
 			}
 			if (segundos < 10) {
 				// The minutes always get a leading 0, so ten or more minutes show three digits.
-				tempo.text = "0" + minutos + ":" + "0" + segundos + ":" + Mathf.Round (centesimos);
+				tempo.text = "0" + minutos + ":" + "0" + segundos + ":" + Mathf.Floor (centesimos);
 			} else {
-				tempo.text = "0" + minutos + ":" + segundos + ":" + Mathf.Round (centesimos);
+				tempo.text = "0" + minutos + ":" + segundos + ":" + Mathf.Floor (centesimos);
 			}
 		}
 		else {
@@ -40,8 +40,8 @@ public class relogio : MonoBehaviour {
 			// canvas.
 			bestTime.text = tempo.text;
 			resetCanvas.enabled = true;
-			// Adds the raw units together, not a conversion to one unit.
-			tempoTotal = (minutos + segundos + Mathf.FloorToInt (centesimos));
+			// The total in hundredths of a second.
+			tempoTotal = ((minutos * 60 + segundos) * 100 + Mathf.FloorToInt (centesimos));
 		}
 	}
 

@@ -162,9 +162,23 @@ public class MainTests {
 		Program.Command("wait 1.1");
 		Assert.Equal((RigidbodyConstraints.FreezeAll, "Mon_T_Stun"), (body.constraints, animation.playing));
 		Program.Command("wait 0.1");
-		Assert.Equal(RigidbodyConstraints.FreezePositionY, body.constraints);
+		Assert.Equal(RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY, body.constraints);
 		Program.Command("wait 0.16");
 		Assert.Equal("Mon_T_Run", animation.playing);
+	}
+
+	// A press on another enemy before the first press's wait ends leaves the first one's kill or freeze.
+	[Theory]
+	[InlineData(0, 1)]
+	[InlineData(1, 0)]
+	public void EachPressKeepsItsOwnEnemy(int first, int second) {
+		GameObject enemy = EnemyInZone();
+		Program.Command("press " + first);
+		MouseOver(Enemies().First(e => e != enemy));
+		Program.Command("press " + second);
+		Program.Command("wait 0.4");
+		Assert.Equal(first == 1, Enemies().Contains(enemy));
+		Assert.Equal(RigidbodyConstraints.FreezeAll, enemy.GetComponent<Rigidbody>().constraints);
 	}
 
 	[Fact]

@@ -22,10 +22,6 @@ namespace UnityEngine {
 			this.force = this.force + force;
 		}
 
-		public void AddForceAtPosition(Vector3 force, Vector3 position) {
-			AddForce(force);
-		}
-
 		internal void Step() {
 			velocity = velocity + force * (Time.deltaTime / mass);
 			force = new Vector3();
