@@ -89,26 +89,26 @@ public class SpawnarInimigo : MonoBehaviour {
 				velocidade -= 0.008f;
 			}
 			if (alea < 10) {
-				GameObject clone = (GameObject)Instantiate (inimigoA, blocoPosA, rotationA);
+				GameObject clone = Instantiate (inimigoA, blocoPosA, rotationA);
 				// The tag lets atacar accept the clone as a target.
 				clone.tag = "inimigos";
 				temp = clone;
 				StartCoroutine (somMonster (1.5f));
 			}
 			if (alea >= 10 && alea < 20) {
-				GameObject clone = (GameObject)Instantiate (inimigoB, blocoPosB, Quaternion.identity);
+				GameObject clone = Instantiate (inimigoB, blocoPosB, Quaternion.identity);
 				clone.tag = "inimigos";
 				temp = clone;
 				StartCoroutine (somMonster (1.5f));
 			}
 			if (alea >= 20 && alea < 30) {
-				GameObject clone = (GameObject)Instantiate (inimigoC, blocoPosC, rotationC);
+				GameObject clone = Instantiate (inimigoC, blocoPosC, rotationC);
 				clone.tag = "inimigos";
 				temp = clone;
 				StartCoroutine (somMonster (1.5f));
 			}
 			if (alea >= 30) {
-				GameObject clone = (GameObject)Instantiate (inimigoD, blocoPosD, rotationD);
+				GameObject clone = Instantiate (inimigoD, blocoPosD, rotationD);
 				clone.tag = "inimigos";
 				temp = clone;
 				StartCoroutine (somMonster (1.5f));
