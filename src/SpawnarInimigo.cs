@@ -26,18 +26,18 @@ public class SpawnarInimigo : MonoBehaviour {
 		blocoPosC = inimigoC.GetComponent<Transform> ().position;
 		blocoPosD = inimigoD.GetComponent<Transform> ().position;
 
-		reiniciarAnim ();
+		reiniciarSpawn ();
 	}
 
-	void reiniciarAnim(){
-		StartCoroutine (animeRun (velocidade));
+	void reiniciarSpawn(){
+		StartCoroutine (esperarSpawn (velocidade));
 	}
 
 	/// <summary>
 	/// Each spawn schedules the next one, so the interval is velocidade seconds, read when the wait
 	/// starts.
 	/// </summary>
-	IEnumerator animeRun(float waitTime){
+	IEnumerator esperarSpawn(float waitTime){
 		yield return new WaitForSeconds (waitTime);
 
 		InimigoAletorio();
@@ -114,7 +114,7 @@ public class SpawnarInimigo : MonoBehaviour {
 				StartCoroutine (somMonster (1.5f));
 			}
 			// Only rescheduled while the player lives, so death ends the spawn loop.
-			reiniciarAnim ();
+			reiniciarSpawn ();
 		}
 
 	}
