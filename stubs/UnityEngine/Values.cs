@@ -30,7 +30,6 @@ namespace UnityEngine {
 		public const float Infinity = float.PositiveInfinity;
 
 		public static float Floor(float f) => System.MathF.Floor(f);
-		public static float Round(float f) => System.MathF.Round(f);
 		public static int FloorToInt(float f) => (int)System.MathF.Floor(f);
 	}
 
